@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MindViewer : MonoBehaviour
+{
+
+	void Start () 
+	{
+	
+	}
+	
+	void Update () 
+	{
+		
+	}
+}
