@@ -33,7 +33,7 @@ public class playerMail
 	public void generateMail(PlayerGameState playerState)
 	{
 		int senderIndex = Random.Range(1,15);
-		int typeIndex = Random.Range(1,10);
+		int typeIndex = Random.Range(1,11);
 		mailMessage nwMessage = new mailMessage();
 		
 		if(typeIndex >= 1 && typeIndex <= 5)
@@ -81,7 +81,7 @@ public class playerMail
 		else if(typeIndex >= 6 && typeIndex <= 8)
 		{
 			//spamMessage
-			int bog = Random.Range(-1,1);
+			int bog = Random.Range(-1,2);
 			Debug.Log ("BOG: " + bog);
 			float luck = bog > 0 ? playerState.perks.luck*10f / 100f : 1f-playerState.perks.luck / 100f;
 			Debug.Log ("LUCK: " + luck);

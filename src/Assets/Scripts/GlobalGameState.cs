@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GlobalGameState : MonoBehaviour
+{
+	public string current_lang = "en";
+	public GooglePlayGames gplay;
+}

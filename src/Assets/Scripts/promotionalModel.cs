@@ -1,0 +1,5 @@
+[System.Serializable]
+public class promotionalModel
+{
+	public string awardType = string.Empty;
+}
