@@ -15,11 +15,11 @@ public class Game
 	public PlayerGameState pgs;
 	public string folder;
 
-	public static Game start(string folder = null)
+	public static Game start(string folder = null, string server = "http://127.0.0.1:9")
 	{
 		Game game = new Game { folder = folder ?? Path.Combine(Path.GetTempPath(), "gps-test-" + Guid.NewGuid().ToString("N")) };
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", game.folder);
-		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:9");
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server);
 		game.scene = Scene.build();
 		game.pgs = game.scene.pgs;
 		game.frame();
@@ -31,11 +31,10 @@ public class Game
 		Host.Step(seconds);
 	}
 
-	// Days pass; a random event's window is closed as its OK button closes it.
-	public void days(int count)
+	// Frames of a second; a random event's window is closed as its OK button closes it.
+	public void frames(int count)
 	{
-		int target = pgs.currentDay + count;
-		for (int i = 0; i < count * 20 && pgs.currentDay < target; i++)
+		for (int i = 0; i < count; i++)
 		{
 			frame(1f);
 			if (pgs.events.window.activeSelf)
@@ -44,6 +43,12 @@ public class Game
 				pgs.toggleGameLoop(true);
 			}
 		}
+	}
+
+	public void days(int count)
+	{
+		int target = pgs.currentDay + count;
+		for (int i = 0; i < count * 20 && pgs.currentDay < target; i++) frames(1);
 	}
 
 	// Frames until done, for answers that come over the network.
@@ -75,9 +80,10 @@ public class Game
 		return Scene.text("label", parent);
 	}
 
-	// Only the scene's events that change none of what a test counts: the window still opens.
+	// One scene event that changes nothing: its window still opens some days.
 	public void quietEvents()
 	{
-		pgs.events.list.RemoveAll(e => e.eventType != 5);
+		pgs.events.list.RemoveRange(1, pgs.events.list.Count - 1);
+		pgs.events.list[0].eventType = 0;
 	}
 }

@@ -71,6 +71,7 @@ public class StartTests
 	{
 		Game game = Game.start();
 		PlayerGameState pgs = game.pgs;
+		game.quietEvents();
 		ressurrectButton resurrect = game.add<ressurrectButton>();
 		Button button = Game.button(resurrect);
 		pgs.baseStates.eat = 1;
