@@ -35,6 +35,18 @@ public static class Program
 				pgs._nlvlpan.SetActive(false);
 				pgs.toggleGameLoop(true);
 			}
+			if (pgs.deathPanel.activeSelf)
+			{
+				Console.WriteLine("  no food or health left: the game waits for a resurrection");
+				break;
+			}
+			if (pgs.hackathonePanel.activeSelf)
+			{
+				pgs.startHackathone(1);
+				for (int i = 0; i < 5; i++) pgs.answerHackathone(1);
+				Console.WriteLine("  hackathon: " + (pgs.hackathonePages[2].activeSelf ? "won " + pgs.hackthones.info.prize.ToString("N0") + "$" : "lost"));
+				pgs.closeHackathone();
+			}
 			if (scene.mailPanel.activeSelf && scene.mailWorker.messageParametrs.acceptButton.activeInHierarchy)
 			{
 				scene.mailWorker.acceptMail();

@@ -101,7 +101,7 @@ namespace UnityEngine
 			for (int i = info.Properties.Count - 1; i >= 0; i--)
 			{
 				FieldInfo field = info.Properties[i].AttributeProvider as FieldInfo;
-				if (field == null || field.IsNotSerialized || typeof(Object).IsAssignableFrom(field.FieldType)) info.Properties.RemoveAt(i);
+				if (field == null || typeof(Object).IsAssignableFrom(field.FieldType)) info.Properties.RemoveAt(i);
 			}
 		}
 	}
@@ -114,7 +114,7 @@ namespace UnityEngine
 			if (obj == null || depth > 7) return;
 			foreach (FieldInfo field in obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if (field.IsNotSerialized || field.IsInitOnly) continue;
+				if (field.IsInitOnly) continue;
 				Type type = field.FieldType;
 				object value = field.GetValue(obj);
 				if (value == null)
