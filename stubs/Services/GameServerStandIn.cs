@@ -1,12 +1,13 @@
 // Stand-in for the game's web server (https://gs.example) on the loopback address: promo codes and stats.
 // A promo code that names one of the award types below gives that award; any other is refused. Stats are taken and counted.
 using System;
-using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using System.Web;
 
 public class GameServerStandIn : IDisposable
 {
@@ -42,17 +43,11 @@ public class GameServerStandIn : IDisposable
 			{
 				return;
 			}
-			string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-			Dictionary<string, string> form = new Dictionary<string, string>();
-			foreach (string pair in body.Split('&', StringSplitOptions.RemoveEmptyEntries))
-			{
-				string[] parts = pair.Split('=', 2);
-				form[WebUtility.UrlDecode(parts[0])] = parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : string.Empty;
-			}
+			NameValueCollection form = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd());
 			string answer = null;
 			if (context.Request.Url.AbsolutePath == "/api/promo/send/")
 			{
-				string code = form.GetValueOrDefault("code", string.Empty);
+				string code = form["code"];
 				answer = Array.IndexOf(_awardTypes, code) >= 0
 					? "{\"complete\":true,\"awardType\":\"" + code + "\"}"
 					: "{\"complete\":false,\"message\":\"Unknown promo code\"}";
