@@ -51,12 +51,12 @@ public class Game
 		for (int i = 0; i < count * 20 && pgs.currentDay < target; i++) frames(1);
 	}
 
-	// Frames until done, for answers that come over the network.
+	// Frames without game time until done, for answers that come over the network.
 	public void until(Func<bool> done)
 	{
 		for (int i = 0; i < 500 && !done(); i++)
 		{
-			frame();
+			frame(0f);
 			Thread.Sleep(10);
 		}
 	}
