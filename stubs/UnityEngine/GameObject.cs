@@ -128,11 +128,6 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
-
-		public T GetComponentInChildren<T>()
-		{
-			return gameObject.GetComponentInChildren<T>();
-		}
 	}
 
 	public class Transform : Component
