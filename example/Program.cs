@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 // The host's part: builds the start scene, runs frames for some game days and prints what the game shows each day.
-// Usage: dotnet run --project example [days]. UNITY_PERSISTENT_DATA_PATH chooses the save folder (a new one by default).
+// Usage: dotnet run --project example [days], counted from the day the start loads. UNITY_PERSISTENT_DATA_PATH chooses the save folder (a new one by default).
 public static class Program
 {
 	public static void Main(string[] args)
@@ -19,8 +19,10 @@ public static class Program
 
 		Scene scene = Scene.build();
 		PlayerGameState pgs = scene.pgs;
+		Host.Step(0f);
+		int lastDay = pgs.currentDay + days;
 		int shownDay = -1;
-		for (int frame = 0; frame < days * 10 && pgs.currentDay < days; frame++)
+		for (int frame = 0; frame < days * 10 && pgs.currentDay < lastDay; frame++)
 		{
 			Host.Step(1f);
 			if (pgs.events.window.activeSelf)
@@ -34,11 +36,6 @@ public static class Program
 				Console.WriteLine("  new level: " + pgs.baseStates.level);
 				pgs._nlvlpan.SetActive(false);
 				pgs.toggleGameLoop(true);
-			}
-			if (pgs.deathPanel.activeSelf)
-			{
-				Console.WriteLine("  no food or health left: the game waits for a resurrection");
-				break;
 			}
 			if (pgs.hackathonePanel.activeSelf)
 			{
@@ -61,6 +58,11 @@ public static class Program
 				string project = pgs.projects.in_work ? pgs.projects.projectInWork.name + " " + pgs.projects.projectInWork.createdPoints + "/" + pgs.projects.projectInWork.points : "-";
 				Console.WriteLine("Day " + pgs.currentDay + " | money " + pgs.baseStates.money.ToString("N0") + "$ | diamonds " + pgs.baseStates.diamonds + " | level " + pgs.baseStates.level
 					+ " | eat " + pgs.baseStates.eat + " heal " + pgs.baseStates.heal + " | mails " + pgs.mail.getCount() + " | project: " + project);
+			}
+			if (pgs.deathPanel.activeSelf)
+			{
+				Console.WriteLine("  no food or health left: the game waits for a resurrection");
+				break;
 			}
 		}
 		Console.WriteLine("Stats received by the game server stand-in: " + server.statsReceived);

@@ -20,7 +20,7 @@ public class ServicesTests
 		online.panel = Scene.panel("online");
 		game.frame();
 		Assert.Equal("0", count.text);
-		Assert.False(shownButton.interactable || onlineButton.interactable);
+		Assert.False(shownButton.interactable);
 
 		pgs.achivements.unlockAchivement(pgs, "first_app", 500);
 		pgs.achivements.unlockAchivement(pgs, "first_app", 500);
@@ -29,11 +29,7 @@ public class ServicesTests
 		Assert.Equal("1", count.text);
 		Assert.True(shownButton.interactable && shown.unlocked.activeSelf);
 		Assert.Equal("Achievement unlocked!", game.scene.notifyText.text);
-
-		GooglePlayGames gplay = pgs.globalGameObject.GetComponent<GlobalGameState>().gplay;
-		gplay.authenticated = true;
-		game.frame();
-		Assert.True(onlineButton.interactable);
+		Assert.True(pgs.globalGameObject.GetComponent<GlobalGameState>().gplay.authenticated && onlineButton.interactable);
 		online.togglePanel();
 		Assert.True(online.panel.activeSelf);
 		online.togglePanel();

@@ -139,11 +139,11 @@ public class PlayerGameState : MonoBehaviour
 		{
 			mail.generateMail(this);
 		}
+		hackthones.update(this);
 		if(Random.Range(0, EVENT_CHANCE) == 0)
 		{
 			events.generateEvent(this);
 		}
-		hackthones.update(this);
 		world.regenerateWorld(this);
 	}
 
