@@ -46,6 +46,11 @@ public class LoveWorker : MonoBehaviour
 		if (_nextVisit < _pgs.currentDay && loveCounter > 0)
 		{
 			loveCounter -= UnityEngine.Random.Range(1, 3);
+			if (loveCounter < 0)
+			{
+				loveCounter = 0;
+			}
+			PlayerPrefs.SetInt("lovestate", loveCounter);
 		}
 		changeLove();
 	}

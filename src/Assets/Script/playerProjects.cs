@@ -810,7 +810,7 @@ public class playerProjects
 			}
 
 			//bugs
-			if (playerState.perks.programming > 0 && playerState.perks.programming < 20) {
+			if (playerState.perks.programming >= 0 && playerState.perks.programming < 20) {
 				this.projectInWork.own_bugs = UnityEngine.Random.Range (80, 100);
 			} else if (playerState.perks.programming >= 20 && playerState.perks.programming < 50) {
 				this.projectInWork.own_bugs = UnityEngine.Random.Range (50, 80);
@@ -906,8 +906,9 @@ public class playerProjects
 		if(_pgs.pauseGameLoop==false){
 			for(int i=0; i < this.list.Count; i++) { 
 				if( this.list[i].own_day_end > 0) {
-					_pgs.baseStates.money+= this.list[i].own_per_day + Mathf.RoundToInt(UnityEngine.Random.Range(-1.0f, 1.0f)*UnityEngine.Random.Range(0f, (float)Mathf.RoundToInt(this.list[i].own_per_day*0.1f)));
-					_pgs.moneyhistnoty.create(this.list[i].own_per_day, _pgs);
+					int income = this.list[i].own_per_day + Mathf.RoundToInt(UnityEngine.Random.Range(-1.0f, 1.0f)*UnityEngine.Random.Range(0f, (float)Mathf.RoundToInt(this.list[i].own_per_day*0.1f)));
+					_pgs.baseStates.money+= income;
+					_pgs.moneyhistnoty.create(income, _pgs);
 					this.list[i].own_day_end-=1;
 					Debug.Log(this.list[i].own_day_end);
 				} else if(this.list[i].own_day_end == 0) {

@@ -49,7 +49,7 @@ public class playerMail
 			{
 				minLevel = playerState.baseStates.level;
 			}
-			else if(playerState.baseStates.level > 3 && playerState.baseStates.level < 10)
+			else if(playerState.baseStates.level >= 3 && playerState.baseStates.level < 10)
 			{
 				minLevel = playerState.baseStates.level + Random.Range(-1,1);
 			}

@@ -65,11 +65,11 @@ public class ProjectsWorker : MonoBehaviour {
         }
     }
     public void next() {
-        _pgs.projects.current_view = _current + 1;
+        _pgs.projects.current_view = ++_current;
         showCurrent();
     }
     public void prev() {
-        _pgs.projects.current_view = _current - 1;
+        _pgs.projects.current_view = --_current;
         showCurrent();
     }
 

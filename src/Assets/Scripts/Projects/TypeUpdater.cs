@@ -29,5 +29,6 @@ public class TypeUpdater : MonoBehaviour {
         } else if (type == 4) {
             _pgs.projectTemp.points = 20;
         }
+        _pgs.projectTemp.points += _pgs.projectTemp.platformDiffucity + _pgs.projectTemp.technologiesDiffucity;
     }
 }
