@@ -891,22 +891,22 @@ public class playerProjects
 		this.in_work = inWork == 0 ? false : true;
 
 		String path = Application.persistentDataPath + "/playerCurrentProject.gdf";
-		if (System.IO.File.Exists (path)) {
-			string file = System.IO.File.ReadAllText (path);
+		if (File.Exists (path)) {
+			string file = File.ReadAllText (path);
 			_pgs.projects = JsonUtility.FromJson<playerProjects> (file);
 		}
 	}
 
 	public void saveCurrent(PlayerGameState _pgs){	
 		string json = JsonUtility.ToJson(_pgs.projects);
-		System.IO.File.WriteAllText (Application.persistentDataPath + "/playerCurrentProject.gdf", json);
+		File.WriteAllText (Application.persistentDataPath + "/playerCurrentProject.gdf", json);
 	}
 
 	public void updateMoney(PlayerGameState _pgs){
 		if(_pgs.pauseGameLoop==false){
 			for(int i=0; i < this.list.Count; i++) { 
 				if( this.list[i].own_day_end > 0) {
-					int income = this.list[i].own_per_day + Mathf.RoundToInt(UnityEngine.Random.Range(-1.0f, 1.0f)*UnityEngine.Random.Range(0f, (float)Mathf.RoundToInt(this.list[i].own_per_day*0.1f)));
+					int income = this.list[i].own_per_day + Mathf.RoundToInt(UnityEngine.Random.Range(-1.0f, 1.0f)*UnityEngine.Random.Range(0f, Mathf.RoundToInt(this.list[i].own_per_day*0.1f)));
 					_pgs.baseStates.money+= income;
 					_pgs.moneyhistnoty.create(income, _pgs);
 					this.list[i].own_day_end-=1;

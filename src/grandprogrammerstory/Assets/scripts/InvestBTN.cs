@@ -26,7 +26,7 @@ public class InvestBTN : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		_price.text = LocalizationText.GetText ("invest_price") + price.ToString("N0") + "$";
-		_fans.text = LocalizationText.GetText ("invest_fans") + fanMin.ToString("N0") + " - " + fanMax.ToString("N0");;
+		_fans.text = LocalizationText.GetText ("invest_fans") + fanMin.ToString("N0") + " - " + fanMax.ToString("N0");
 		
 		if (_pgs.baseStates.money < price) {
 			_btn.interactable = false;

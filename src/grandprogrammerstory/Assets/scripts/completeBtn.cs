@@ -38,7 +38,7 @@ public class completeBtn : MonoBehaviour {
 		_pgs.baseStates.save ();
 
 		_pgs.projects.projectInWork.createdPoints = _pgs.projects.projectInWork.points;
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 	
 	int calculatePrice()

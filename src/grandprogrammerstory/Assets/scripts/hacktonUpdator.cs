@@ -16,6 +16,6 @@ public class hacktonUpdator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		int hackathone = _pgs.hackthones.nextHackathone - _pgs.currentDay;
-		_text.text = hackathone.ToString("N0") + LocalizationText.GetText ("hackbar_sub"); ;
+		_text.text = hackathone.ToString("N0") + LocalizationText.GetText ("hackbar_sub");
 	}
 }

@@ -27,6 +27,6 @@ public class miningMachineUpgrade : MonoBehaviour {
 		_pgs.diamondsPerDay += value;
 		PlayerPrefs.SetInt ("diamonds_per_day", _pgs.diamondsPerDay);
 
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 }

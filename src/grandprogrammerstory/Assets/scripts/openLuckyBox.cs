@@ -93,6 +93,6 @@ public class openLuckyBox : MonoBehaviour {
 		}
 		
 		_pgs.baseStates.save ();
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 }

@@ -30,6 +30,6 @@ public class ressurrectButton : MonoBehaviour {
 		_pgs.baseStates.save ();
 
 		_pgs.toggleGameLoop (true);
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 }

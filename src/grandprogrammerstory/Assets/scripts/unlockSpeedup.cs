@@ -24,6 +24,6 @@ public class unlockSpeedup : MonoBehaviour {
 		_pgs.speedUnlocked = 1;
 		PlayerPrefs.SetInt ("unlocked_speedup", 1);
 
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 }

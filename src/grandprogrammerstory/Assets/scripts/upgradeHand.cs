@@ -26,6 +26,6 @@ public class upgradeHand : MonoBehaviour {
 		_pgs.baseStates.diamonds -= price;
 		_pgs.pointclick_value += value;
 		PlayerPrefs.SetInt ("pointclick_val", _pgs.pointclick_value);
-		GameObject.Find ("_moneyNotyWorker").gameObject.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("_moneyNotyWorker").GetComponent<AudioSource> ().Play ();
 	}
 }
