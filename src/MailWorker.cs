@@ -194,56 +194,56 @@ public class MailWorker : MonoBehaviour
 			_currentProj.is_contract = true;
 			_currentProj.points = _curMail.contractPoints;
 			
-			int _tmp = UnityEngine.Random.Range(0, 8);
+			int _contractType = UnityEngine.Random.Range(0, 8);
 			
 			int _rpfx = UnityEngine.Random.Range(0, 15);
 			
-			if (_tmp == 0)
+			if (_contractType == 0)
 			{//sites
 				_currentProj.speedPerkMultipiler = 0;
 				_currentProj.sprite = 15;
 				string _sfx = LocalizationText.GetText("pfx_site_" + _rpfx.ToString());
 				_currentProj.name = LocalizationText.GetText("conname_site") + " " + _sfx;
 			}
-			else if (_tmp == 1)
+			else if (_contractType == 1)
 			{//design
 				_currentProj.speedPerkMultipiler = 1;
 				_currentProj.sprite = 16;
 				string _sfx = LocalizationText.GetText("pfx_design_" + _rpfx.ToString());
 				_currentProj.name = LocalizationText.GetText("conname_design") + " " + _sfx;
 			}
-			else if (_tmp == 2)
+			else if (_contractType == 2)
 			{//consulting
 				_currentProj.speedPerkMultipiler = 4;
 				_currentProj.sprite = 17;
 				_currentProj.name = LocalizationText.GetText("conname_consulting");
 			}
-			else if (_tmp == 3)
+			else if (_contractType == 3)
 			{//gamedev
 				_currentProj.speedPerkMultipiler = 6;
 				_currentProj.sprite = 18;
 				_currentProj.name = LocalizationText.GetText("conname_gamedev");
 			}
-			else if (_tmp == 4)
+			else if (_contractType == 4)
 			{//modeling
 				_currentProj.speedPerkMultipiler = 7;
 				_currentProj.sprite = 19;
 				string _sfx = LocalizationText.GetText("pfx_modeling_" + _rpfx.ToString());
 				_currentProj.name = LocalizationText.GetText("conname_modeling") + " " + _sfx;
 			}
-			else if (_tmp == 5)
+			else if (_contractType == 5)
 			{//another
 				_currentProj.speedPerkMultipiler = 8;
 				_currentProj.name = LocalizationText.GetText("conname_another");
 				_currentProj.sprite = 20;
 			}
-			else if (_tmp == 6)
+			else if (_contractType == 6)
 			{//advert
 				_currentProj.speedPerkMultipiler = 3;
 				_currentProj.name = LocalizationText.GetText("conname_advert");
 				_currentProj.sprite = 21;
 			}
-			else if (_tmp == 7)
+			else if (_contractType == 7)
 			{//adventure
 				_currentProj.speedPerkMultipiler = 5;
 				_currentProj.name = LocalizationText.GetText("conname_avanture");

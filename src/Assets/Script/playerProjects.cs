@@ -22,9 +22,9 @@ public class playerProjects
 	}
 
 	public void startProject(projectItem project, PlayerGameState _pgs){
-		int shw = PlayerPrefs.GetInt("project_clicker_hint1", 0);
+		int firstShow = PlayerPrefs.GetInt("project_clicker_hint1", 0);
 
-		if (shw == 0) {			
+		if (firstShow == 0) {			
 			_pgs.clickerPanel.SetActive(true);
 			PlayerPrefs.SetInt("project_clicker_hint1", 1);
 		}

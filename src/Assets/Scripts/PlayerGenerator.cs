@@ -782,16 +782,16 @@ public class worldState
 			}
 		}
 		
-		int mu = 1;
+		int place = 1;
 		double currentPoints = your_points;
 		for(int i = 0; i < leaders.Count ; i ++)
 		{
 			if(leaders[i].points > currentPoints)
 			{
-				mu++;
+				place++;
 			}
 		}
-		if(mu == 1)
+		if(place == 1)
 		{
 			_pgs.achivements.unlockAchivement(_pgs,"leadership",250000);
 			_pgs.globalGameObject.GetComponent<GlobalGameState>().gplay.unlockAchivement("ACHIEVEMENT_ID_LEADERSHIP");

@@ -13,8 +13,8 @@ public class WorldUpdater : MonoBehaviour {
 	void Update () {
 	
 		for (int i = 0; i < objects.Length; i++) {
-			int checked_ = PlayerPrefs.GetInt("item_" + objects[i].code, 0);
-			bool is_buyed = (checked_ == 1) ? true : false;
+			int saved = PlayerPrefs.GetInt("item_" + objects[i].code, 0);
+			bool is_buyed = (saved == 1) ? true : false;
 
 			if(!is_buyed) {
 				objects[i].obj.SetActive(false);

@@ -39,27 +39,27 @@ public class openLuckyBox : MonoBehaviour {
 				break;
 			case 1:
 				val = Random.Range(20, 200);
-				int type_ = Random.Range(0, 8);
+				int perkType = Random.Range(0, 8);
 				
-				if(type_ == 0) {
+				if(perkType == 0) {
 					_pgs.perks.design += val;
-				} else if(type_ == 1) {
+				} else if(perkType == 1) {
 					_pgs.perks.gameDesign += val;
-				} else if(type_ == 2) {
+				} else if(perkType == 2) {
 					_pgs.perks.management += val;
-				} else if(type_ == 3) {
+				} else if(perkType == 3) {
 					_pgs.perks.marketing += val;
-				} else if(type_ == 4) {
+				} else if(perkType == 4) {
 					_pgs.perks.modeling += val;
-				} else if(type_ == 5) {
+				} else if(perkType == 5) {
 					_pgs.perks.programming += val;
-				} else if(type_ == 6) {
+				} else if(perkType == 6) {
 					_pgs.perks.speed += val;
-				} else if(type_ == 7) {
+				} else if(perkType == 7) {
 					_pgs.perks.luck += val;
 				}
 				_pgs.perks.save(_pgs);
-				award_value.text = "+" + val.ToString("N0") + " " + LocalizationText.GetText("lb_award_type" + current_award + "_fix_" + type_);
+				award_value.text = "+" + val.ToString("N0") + " " + LocalizationText.GetText("lb_award_type" + current_award + "_fix_" + perkType);
 				break;
 			case 2:
 				val = Random.Range(10, 250);
