@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 15 and 16: notifications, status displays.
+// Notifications, status displays.
 public class DisplayTests
 {
 	[Fact]

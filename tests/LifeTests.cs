@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9, 10 and 22: girlfriend, Skolkovo grant, team and businesses.
+// Girlfriend, Skolkovo grant, team and businesses.
 public class LifeTests
 {
 	[Fact]

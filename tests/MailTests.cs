@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 6: mail; and the texts that the scripts ask for.
+// Mail; and the texts that the scripts ask for.
 public class MailTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3, 4, 5 and 7: make an own project, work on a project and finish it, released projects, courses.
+// Make an own project, work on a project and finish it, released projects, courses.
 public class ProjectTests
 {
 	private static T chooser<T>(Game game, int price, int diffucity) where T : MonoBehaviour, new()

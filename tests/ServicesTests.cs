@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 14, 20, 21 and 23: achievements, promo codes, stats, in-app store window and ads.
+// Achievements, promo codes, stats, in-app store window and ads.
 public class ServicesTests
 {
 	[Fact]

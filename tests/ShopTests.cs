@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8, 11, 12 and 13: shop, lottery, invest in fans, diamond shop.
+// Shop, lottery, invest in fans, diamond shop.
 public class ShopTests
 {
 	private static GameObject boughtPanel()

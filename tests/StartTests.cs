@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 and 2: start a game, continue a saved one; days pass.
+// Start a game, continue a saved one; days pass.
 public class StartTests
 {
 	[Fact]

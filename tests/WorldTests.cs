@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 17, 18 and 19: random events, hackathon, world leaders and trends.
+// Random events, hackathon, world leaders and trends.
 public class WorldTests
 {
 	[Fact]
